@@ -1,0 +1,17 @@
+using System.Data.SqlClient;
+using Grove.ORM;
+using Grove.ORM.SQLQueryAnalysis;
+
+namespace DORVIRIA.Common
+{
+    /// <summary>
+    /// Despite the name, this is a concrete class with only an empty constructor, not an interface.
+    /// </summary>
+    public class IEntity
+    {
+        public IEntity()
+        {
+
+        }
+    }
+}
