@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
 using Grove.ORM;
-using Grove.ORM.SQLQueryAnalysis;
 using DORVIRIA.Common;
 
 namespace DataBase.Common

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using Grove.ORM;
-using Grove.ORM.SQLQueryAnalysis;
 using DORVIRIA.Common;
 
 

@@ -21,11 +21,11 @@ namespace GarveVik.Database
 		bool Restore();
 		bool TestSchema(string schema);
 		bool Update();
-		bool ValidateSchema(string[] assemblyFile);
+		bool ValidateSchema(string[] assemblyFile, ref string errorMessage);
 		/// <summary>
 		/// Checks an already loaded data set instead of assemblies.
 		/// </summary>
-		bool ValidateSchema(DataSet schemaScript);
+		bool ValidateSchema(DataSet schemaScript, ref string errorMessage);
 
 		bool DropTable(string tableName);
 		#endregion

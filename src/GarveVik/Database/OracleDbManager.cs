@@ -6,7 +6,6 @@ using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.OracleClient;
-using ADOX;
 using GarveVik.Shared.DataAccess;
 
 namespace GarveVik.Database

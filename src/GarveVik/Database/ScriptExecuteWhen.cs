@@ -3,7 +3,7 @@ namespace GarveVik.Database
     /// <summary>
     /// Stage at which a Miscellaneous script runs.
     /// </summary>
-    public enum ScriptExecuteWhen
+    public enum ScriptExecuteWhenEnum
     {
         CreateDatabase,
         UpdateDatabase
