@@ -63,6 +63,7 @@ namespace BackEnd.Tests
         [Fact]
         public void ErrorMessageLandsInSysLogsQuotesAndAll()
         {
+            Db.Exec("delete from SysLogs");
             DataBase.ErrorMessage.connString = Db.ConnString;
             new DataBase.ErrorMessage().InsertErrorMessage("test: it's broken");
 

@@ -55,7 +55,9 @@ class TypeInfo
         if (t == typeof(decimal)) return new TypeInfo { Type = 0x6C, MaxLen = 17, Prec = 38, Scale = (byte)Math.Min(c.NumericScale ?? 0, 38) };
         if (t == typeof(DateTime)) return new TypeInfo { Type = 0x6F, MaxLen = 8 };
         if (t == typeof(byte[])) return new TypeInfo { Type = 0xA5, MaxLen = 0xFFFF };
-        return new TypeInfo { Type = 0xE7, MaxLen = 0xFFFF, Collation = ServerCollation };
+        // nvarchar(4000) where it fits, since SqlCommandBuilder takes no long column as a key.
+        int max = c.ColumnSize > 0 && c.ColumnSize <= 4000 ? 8000 : 0xFFFF;
+        return new TypeInfo { Type = 0xE7, MaxLen = max, Collation = ServerCollation };
     }
 
     public static TypeInfo Read(TdsReader r)
