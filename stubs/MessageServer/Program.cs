@@ -13,7 +13,8 @@ foreach (int port in new[] { 5656, 5657 })
         {
             using var client = listener.AcceptTcpClient();
             string number = new StreamReader(client.GetStream()).ReadToEnd();
-            Console.WriteLine((port == 5656 ? "message server" : "workstation") + " received message " + number);
+            if (number != "")
+                Console.WriteLine((port == 5656 ? "message server" : "workstation") + " received message " + number);
         }
     }).Start();
 }
