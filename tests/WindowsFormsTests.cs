@@ -63,6 +63,12 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ShowMsgGivesThePromptText()
+        {
+            Assert.Equal("测试提示信息!", new DataBase.Common.Message().ShowMsg());
+        }
+
+        [Fact]
         public void SetGridCanDblClickDisablesTheGridsChildControls()
         {
             DataGrid grid = new DataGrid();
