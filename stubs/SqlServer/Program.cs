@@ -65,35 +65,22 @@ class TypeInfo
         var ti = new TypeInfo { Type = r.Byte() };
         switch (ti.Type)
         {
-            case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24: ti.MaxLen = r.Byte(); break;
+            case 0x26: case 0x68: case 0x6D: case 0x6F: ti.MaxLen = r.Byte(); break;
             case 0x6A: case 0x6C: ti.MaxLen = r.Byte(); ti.Prec = r.Byte(); ti.Scale = r.Byte(); break;
             case 0xE7: case 0xA7: ti.MaxLen = r.U16(); ti.Collation = r.Bytes(5); break;
             case 0xA5: ti.MaxLen = r.U16(); break;
             case 0x63: case 0x23: ti.MaxLen = r.I32(); ti.Collation = r.Bytes(5); break;
-            case 0x30: ti.MaxLen = 1; break;
-            case 0x32: ti.MaxLen = 1; ti.Type = 0x68; return ti.Fixed();
-            case 0x34: ti.MaxLen = 2; break;
-            case 0x38: ti.MaxLen = 4; break;
-            case 0x7F: ti.MaxLen = 8; break;
-            case 0x3B: ti.MaxLen = 4; ti.Type = 0x6D; return ti.Fixed();
-            case 0x3E: ti.MaxLen = 8; ti.Type = 0x6D; return ti.Fixed();
-            case 0x3D: ti.MaxLen = 8; ti.Type = 0x6F; return ti.Fixed();
             default: throw new NotSupportedException("TDS type 0x" + ti.Type.ToString("X2"));
         }
-        if (ti.Type == 0x30 || ti.Type == 0x34 || ti.Type == 0x38 || ti.Type == 0x7F) { ti.Type = 0x26; return ti.Fixed(); }
         return ti;
     }
-
-    // A fixed-length type arrives without a length byte before its value.
-    bool fixedLength;
-    TypeInfo Fixed() { fixedLength = true; return this; }
 
     public void Write(TdsWriter w)
     {
         w.Byte(Type);
         switch (Type)
         {
-            case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24: w.Byte((byte)MaxLen); break;
+            case 0x26: case 0x68: case 0x6D: case 0x6F: w.Byte((byte)MaxLen); break;
             case 0x6A: case 0x6C: w.Byte((byte)MaxLen); w.Byte(Prec); w.Byte(Scale); break;
             case 0xE7: case 0xA7: w.U16(MaxLen); w.Bytes(Collation); break;
             case 0xA5: w.U16(MaxLen); break;
@@ -114,7 +101,7 @@ class TypeInfo
             int len = r.I32();
             return len == -1 ? null : Decode(r.Bytes(len));
         }
-        int n = fixedLength ? MaxLen : r.Byte();
+        int n = r.Byte();
         if (n == 0) return null;
         byte[] b = r.Bytes(n);
         switch (Type)
@@ -123,7 +110,6 @@ class TypeInfo
             case 0x68: return b[0] != 0;
             case 0x6D: return n == 4 ? BitConverter.ToSingle(b) : (object)BitConverter.ToDouble(b);
             case 0x6F:
-                if (n == 4) return new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(b)).AddMinutes(BitConverter.ToUInt16(b, 2));
                 return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
             case 0x6A: case 0x6C:
                 var mag = new BigInteger(b.AsSpan(1), isUnsigned: true);
