@@ -33,7 +33,7 @@ class TypeInfo
     public static readonly byte[] ServerCollation = { 0x04, 0x08, 0xD0, 0x00, 0x00 }; // Chinese_PRC_CI_AS
 
     bool Plp => MaxLen == 0xFFFF && (Type == 0xE7 || Type == 0xA7 || Type == 0xA5);
-    bool IsText => Type == 0xE7 || Type == 0xA7 || Type == 0x63 || Type == 0x23;
+    bool IsText => Type == 0xE7 || Type == 0xA7 || Type == 0x63;
 
     Encoding TextEncoding()
     {
@@ -69,7 +69,7 @@ class TypeInfo
             case 0x6A: case 0x6C: ti.MaxLen = r.Byte(); ti.Prec = r.Byte(); ti.Scale = r.Byte(); break;
             case 0xE7: case 0xA7: ti.MaxLen = r.U16(); ti.Collation = r.Bytes(5); break;
             case 0xA5: ti.MaxLen = r.U16(); break;
-            case 0x63: case 0x23: ti.MaxLen = r.I32(); ti.Collation = r.Bytes(5); break;
+            case 0x63: ti.MaxLen = r.I32(); ti.Collation = r.Bytes(5); break;
             default: throw new NotSupportedException("TDS type 0x" + ti.Type.ToString("X2"));
         }
         return ti;
@@ -84,7 +84,6 @@ class TypeInfo
             case 0x6A: case 0x6C: w.Byte((byte)MaxLen); w.Byte(Prec); w.Byte(Scale); break;
             case 0xE7: case 0xA7: w.U16(MaxLen); w.Bytes(Collation); break;
             case 0xA5: w.U16(MaxLen); break;
-            case 0x63: case 0x23: w.I32(MaxLen); w.Bytes(Collation); break;
         }
     }
 
@@ -96,7 +95,7 @@ class TypeInfo
             int len = r.U16();
             return len == 0xFFFF ? null : Decode(r.Bytes(len));
         }
-        if (Type == 0x63 || Type == 0x23)
+        if (Type == 0x63)
         {
             int len = r.I32();
             return len == -1 ? null : Decode(r.Bytes(len));

@@ -18,10 +18,6 @@ namespace GarveVik.Shared.DataAccess
 		protected string		primaryKeyName = null;
 		#endregion
 
-		public DataTableBase()
-		{
-		}
-
 		#region property
 
 		/// <summary>
