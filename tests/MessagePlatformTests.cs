@@ -85,6 +85,7 @@ namespace BackEnd.Tests
             Assert.Equal("002|c09|7,000,late", Stored(save.JCXX_MsgSave(Message("002", "auth_id", "7", "auth_clerk", "c09", "auth_type", "000", "auth_reason", "late"))));
             Assert.Equal("005|202|201,202", Stored(save.JCXX_MsgSave(Message("005", "newroom", "202", "oldroom", "201"))));
             Assert.Equal("021|104|104,Acct,2,150.50", Stored(save.JCXX_MsgSave(Message("021", "room", "104", "acct_name", "Acct", "acct_type", "2", "balance", "150.5"))));
+            Assert.Equal("021|106|106,Acct,2,1234567.89", Stored(save.JCXX_MsgSave(Message("021", "room", "106", "acct_name", "Acct", "acct_type", "2", "balance", "1234567.89"))));
             Assert.Equal("027|c05|105,1", Stored(save.JCXX_MsgSave(Message("027", "room", "105", "InceptClerk", "c05", "IsDefine", "1"))));
             Assert.Equal("033|13800000000|call", Stored(save.JCXX_MsgSave(Message("033", "phone", "13800000000", "content", "call"))));
             Assert.Equal("040|110101|Zhao", Stored(save.JCXX_MsgSave(Message("040", "name", "Zhao", "identitycard", "110101"))));
@@ -166,10 +167,13 @@ namespace BackEnd.Tests
             DataTable settings = new DataTable();
             foreach (string column in new[] { "code", "account", "phone", "name", "type", "time" })
                 settings.Columns.Add(column);
+            settings.Rows.Add("001", "7", "137", "Night", "1", "20:00");
+            settings.Rows.Add("002", "8", "138", "Day", "1", "08:00");
             settings.Rows.Add("001", "", "139", "Desk", "1", "08:00");
 
             int id = new SaveSet_Info().CustomSet(settings);
             Assert.Equal("001|000|-1|Desk|001,", Db.Scalar("select concat(pcode, '|', obj_code, '|', account, '|', name, '|', Send_type) from JCXX_CustomSet where id = " + id));
+            Assert.Equal("Night,Day,Desk", Db.Scalar("select group_concat(name order by id) from JCXX_CustomSet"));
 
             Db.Exec("delete from hy_room; delete from hy_guest; insert into hy_room values ('101'), ('102'), ('103'), ('104');"
                 + "insert into hy_guest (room_id, status) values ('101', 'I'), ('101', 'I'), ('102', 'I'), ('103', 'R')");
@@ -201,7 +205,7 @@ namespace BackEnd.Tests
             Assert.Equal("127.0.0.1", db.SelectDataBase("select ip from server_ip", 1).Rows[0][0]);
             Assert.Equal("127.0.0.1", db.ExecuteScalar("select ip from server_ip", 0));
             Assert.Equal("127.0.0.1", new function().getserver_ip());
-            Assert.Null(db.ExecuteScalar("select * from no_such_table", 0));
+            Assert.Contains("no_such_table", Assert.Throws<Exception>(() => db.ExecuteScalar("select * from no_such_table", 0)).Message);
 
             dboper.SP_Parameter[] use =
             {
@@ -236,6 +240,17 @@ namespace BackEnd.Tests
                 new dboper.SP_Parameter("x", "@content", SqlDbType.VarChar, 200) }, 0) > 0);
             Exception ex = Assert.Throws<Exception>(() => db.ExecutePorcedure("no_such_procedure", new SqlParameter[0], 0));
             Assert.Contains("no_such_procedure", ex.Message);
+        }
+
+        [Fact]
+        public void UpdateDataBaseGivesItsConnectionBackWhenTheStatementFails()
+        {
+            // A pool of one connection: a failed statement that kept it would starve the next call.
+            var db = new dboper();
+            db.xxpt_con = Db.ConnString + ";Max Pool Size=1;Connect Timeout=3";
+            db.web_con = db.xxpt_con;
+            Assert.ThrowsAny<SqlException>(() => db.UpdateDataBase("insert into no_such_table values (1)", 0));
+            Assert.Equal(1, db.UpdateDataBase("insert into server_ip values ('127.0.0.1')", 0));
         }
 
         [Fact]

@@ -26,6 +26,11 @@ namespace BackEnd.Tests
         {
             return BuildCreateTableScript(tableName);
         }
+
+        public string TypeName(System.Data.OleDb.OleDbType type)
+        {
+            return TranslateDataType(type);
+        }
     }
 
     public class SchemaTests
@@ -55,6 +60,32 @@ namespace BackEnd.Tests
             Assert.Equal("Orders", manager.SchemaScript.Tables[SchemaScript.TablePrimaryKey].Rows[0][SchemaScript.FieldTableName]);
             Assert.Equal("CREATE TABLE [Orders] ([OrderId] Integer  NOT NULL ,[Name] VarChar  ( 50 )  NULL ,"
                 + "[Amount] Decimal (18,2) NULL ,[Shipped] Bit  NULL  DEFAULT (0))", manager.CreateTableScript("Orders"));
+        }
+
+        [Fact]
+        public void SqlServerScriptKeepsBitDefaultsAndBinaryTypes()
+        {
+            var manager = new ScriptedSqlServerDbManager();
+            manager.SchemaScript = new SchemaScript();
+            OrderTable table = new OrderTable();
+            table.Columns["Shipped"].DefaultValue = true;
+            manager.AppendTableToSchemaScript(table);
+
+            Assert.EndsWith("[Shipped] Bit  NULL  DEFAULT (1))", manager.CreateTableScript("Orders"));
+            Assert.Equal(SqlServerDbManager.OleDbTypeBinary, manager.TypeName(System.Data.OleDb.OleDbType.VarBinary));
+        }
+
+        [Fact]
+        public void SchemaScriptRelationRowsNameTheirTables()
+        {
+            DataTable relation = new SchemaScript().Tables[SchemaScript.TableRelation];
+            DataRow row = relation.NewRow();
+            row[SchemaScript.FieldRelationName] = "FK_Lines_Orders";
+            row[SchemaScript.FieldParentTableName] = "Orders";
+            row[SchemaScript.FieldChildTableName] = "OrderLines";
+            relation.Rows.Add(row);
+
+            Assert.Equal("Orders", relation.Rows[0][SchemaScript.FieldParentTableName]);
         }
 
         [Fact]

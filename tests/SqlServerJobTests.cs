@@ -14,12 +14,14 @@ namespace BackEnd.Tests
         {
         }
 
-        public SqlDataReader List() { return Run("test_list_notes"); }
-        public DataSet ListSet() { return Run("test_list_notes", "notes"); }
-        public DataSet Find(string name) { return Run("test_find_note", "notes", new IDataParameter[] { new SqlParameter("@note_name", name) }); }
+        public string Prefix = "test_";
+
+        public SqlDataReader List() { return Run(Prefix + "list_notes"); }
+        public DataSet ListSet() { return Run(Prefix + "list_notes", "notes"); }
+        public DataSet Find(string name) { return Run(Prefix + "find_note", "notes", new IDataParameter[] { new SqlParameter("@note_name", name) }); }
         public int Rename(string oldName, string newName)
         {
-            return Run("test_rename_note", new IDataParameter[] { new SqlParameter("@old_name", oldName), new SqlParameter("@new_name", newName) });
+            return Run(Prefix + "rename_note", new IDataParameter[] { new SqlParameter("@old_name", oldName), new SqlParameter("@new_name", newName) });
         }
     }
 
@@ -86,6 +88,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SelfDatabaseStaysUsableAfterAProcedureFails()
+        {
+            // Each form closes the shared connection when its procedure fails, so the next Run can open it.
+            var procedures = new NoteProcedures { Prefix = "no_such_" };
+            Assert.ThrowsAny<SqlException>(() => procedures.List());
+            Assert.ThrowsAny<SqlException>(() => procedures.ListSet());
+            Assert.ThrowsAny<SqlException>(() => procedures.Find("test-user"));
+            Assert.ThrowsAny<SqlException>(() => procedures.Rename("test-user", "test-x"));
+
+            procedures.Prefix = "test_";
+            Assert.Equal(2, procedures.ListSet().Tables["notes"].Rows.Count);
+        }
+
+        [Fact]
         public void ClsOpenDBReadsWritesAndSavesFiles()
         {
             var db = new clsOpenDB("127.0.0.1,1433", "backend", "backend", "backend");
@@ -116,6 +132,10 @@ namespace BackEnd.Tests
 
             Exception ex = Assert.Throws<Exception>(() => db.GetData("select * from no_such_table", new DataTable()));
             Assert.Contains("no_such_table", ex.Message);
+            ex = Assert.Throws<Exception>(() => db.ExcuteBySQL("delete from no_such_table"));
+            Assert.Contains("no_such_table", ex.Message);
+            db.ExcuteBySQL("delete from AllNote where name = 'test-other'");
+            Assert.Equal(0L, Db.Scalar("select count(*) from AllNote where name = 'test-other'"));
         }
     }
 }

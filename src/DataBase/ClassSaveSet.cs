@@ -228,7 +228,7 @@ namespace database
 
         /// <summary>
         /// acct_type and balance are parsed in place, so an empty or non-numeric value throws
-        /// before any database call; balance is read as float and then typed as Decimal.
+        /// before any database call; balance is read as decimal, so no digit is lost.
         /// </summary>
         public long JCXXLimitation_save(DataRow dr)
         {
@@ -243,7 +243,7 @@ namespace database
                 new dboper.SP_Parameter(dr["room"].ToString(),"@room_id",SqlDbType.VarChar,10) ,
                 new dboper.SP_Parameter(dr["acct_name"].ToString(),"@acct_name",SqlDbType.NVarChar,50),
                 new dboper.SP_Parameter(int.Parse(dr["acct_type"].ToString()),"@acct_type",SqlDbType.TinyInt),
-                new dboper.SP_Parameter(float.Parse(dr["balance"].ToString()),"@balance",SqlDbType.Decimal)
+                new dboper.SP_Parameter(decimal.Parse(dr["balance"].ToString()),"@balance",SqlDbType.Decimal)
              
 			};
             return mycon.PreExecutePorcedureWithReturnSerial("jcxx_p_savesend_limitation", sp_arg, 0);
@@ -589,13 +589,8 @@ namespace database
                   new dboper.SP_Parameter(row["time"].ToString(),"@itime",System.Data.SqlDbType.VarChar,50),
                   new dboper.SP_Parameter("001,","@Send_type",System.Data.SqlDbType.VarChar,50)
               };
+                // The returned value is from the last row's call.
                 sub = mycon.PreExecutePorcedureWithReturnValue("jcxx_p_save_customset", sp_arg, 0);
-                // Only the procedure results of the first two rows are reached, because the loop
-                // stops after row index 1; the returned value is from the last call made.
-                if (i != 0)
-                {
-                    break;
-                }
             }
             return sub;
         }

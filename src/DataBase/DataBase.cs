@@ -64,6 +64,7 @@ namespace DataBase
 			}
 			catch
 			{
+				con.Close();
 				throw new Exception("数据执行失败");
 			}
 			#endregion
@@ -112,6 +113,7 @@ namespace DataBase
 
 			catch
 			{
+				adapter.UpdateCommand.Connection.Close();
 				throw new Exception("数据执行失败");
 			}
 			#endregion
@@ -165,6 +167,7 @@ namespace DataBase
 
 			catch
 			{
+				adapter.InsertCommand.Connection.Close();
 				throw new Exception("数据执行失败");
 			}
 			#endregion

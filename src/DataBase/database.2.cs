@@ -125,7 +125,7 @@ namespace database
 			catch (Exception ex)
 			{
                 MyFun.WriteLog(ex.Message);
-				return;
+				throw;
 			}
 		}
 
@@ -136,6 +136,8 @@ namespace database
 			strSQL = tempStrSQL;
             getconn(flag);
 
+                if (ds.Tables.Contains(tempTableName))
+                    ds.Tables[tempTableName].Clear();
                 da = new SqlDataAdapter(strSQL,myConnection);
                 da.Fill(ds,tempTableName);
             return(ds);
@@ -168,10 +170,16 @@ namespace database
 		{
 			getconn(flag);
 			myConnection.Open();
-			SqlCommand simpleCommand= new SqlCommand(tempStrSQL, myConnection);
-			int tmpint=simpleCommand.ExecuteNonQuery();
-			myConnection.Close();
-			return(tmpint);
+			try
+			{
+				SqlCommand simpleCommand= new SqlCommand(tempStrSQL, myConnection);
+				int tmpint=simpleCommand.ExecuteNonQuery();
+				return(tmpint);
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 
 		}
 
@@ -454,9 +462,10 @@ namespace database
                 returnValue = cmd.ExecuteScalar();
                 
             }
-            catch
+            catch (Exception ex)
             {
 
+                throw new Exception(ex.Message);
             }
             finally
             {
@@ -594,6 +603,7 @@ namespace database
 					Byte[] ByteIP= ipaddress.GetAddressBytes();
 					for(int i=0;i<ByteIP.Length;i++)
 						s+=ByteIP[i].ToString()+".";
+					break;
 				} 
 				s=s.Substring(0,s.Length-1);
 			}
@@ -1072,6 +1082,7 @@ namespace database
 			process.StartInfo.Arguments = url;
 
 			process.Start();
+			process.Close();
 		}
 
         /// <summary>
@@ -1118,6 +1129,7 @@ namespace database
 			process.StartInfo.Arguments = url;
 
 			process.Start();
+			process.Close();
 		}
 
         /// <summary>
@@ -1164,6 +1176,7 @@ namespace database
 			process.StartInfo.Arguments = url;
 
 			process.Start();
+			process.Close();
 		}
 
         /// <summary>
@@ -1208,6 +1221,7 @@ namespace database
 			process.StartInfo.Arguments = url;
 
 			process.Start();
+			process.Close();
 		}
 	}
 

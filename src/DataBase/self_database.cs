@@ -32,8 +32,18 @@ namespace database
             SqlCommand objcmd = new SqlCommand(store_name, objconn);
             objcmd.CommandType = CommandType.StoredProcedure;
             // The connection stays open until the caller closes the returned reader, which then
-            // closes it. Until then any other Run on this instance fails at Open.
-            SqlDataReader dr = objcmd.ExecuteReader(CommandBehavior.CloseConnection);
+            // closes it. Until then any other Run on this instance fails at Open. If the procedure
+            // fails there is no reader, so the connection is closed here.
+            SqlDataReader dr;
+            try
+            {
+                dr = objcmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                objconn.Close();
+                throw;
+            }
 
             return dr;
         }
@@ -44,17 +54,22 @@ namespace database
         {
 
             objconn.Open();
+            try
+            {
+                SqlCommand objcmd = new SqlCommand(store_name, objconn);
+                objcmd.CommandType = CommandType.StoredProcedure;
 
-            SqlCommand objcmd = new SqlCommand(store_name, objconn);
-            objcmd.CommandType = CommandType.StoredProcedure;
+                SqlDataAdapter sda = new SqlDataAdapter(objcmd);
+                DataSet ds = new DataSet();
+                // Fill leaves an already open connection open, so it is closed explicitly below.
+                sda.Fill(ds, table_name);
 
-            SqlDataAdapter sda = new SqlDataAdapter(objcmd);
-            DataSet ds = new DataSet();
-            // Fill leaves an already open connection open, so it is closed explicitly below.
-            sda.Fill(ds, table_name);
-
-            objconn.Close();
-            return ds;
+                return ds;
+            }
+            finally
+            {
+                objconn.Close();
+            }
 
         }
 
@@ -63,23 +78,28 @@ namespace database
         // Overloading: 1과 2의 함수 갯수가 서로 맞지 않음, 파라메터 추가     
         {
             objconn.Open();
-
-            SqlCommand objcmd = new SqlCommand(store_name, objconn);
-            objcmd.CommandType = CommandType.StoredProcedure;
-
-            // parameters must not be null; an empty array runs the procedure with none.
-            foreach (IDataParameter parameter in parameters)
+            try
             {
-                // Each item must be a SqlParameter not already added to another command.
-                objcmd.Parameters.Add((SqlParameter)parameter);
+                SqlCommand objcmd = new SqlCommand(store_name, objconn);
+                objcmd.CommandType = CommandType.StoredProcedure;
+
+                // parameters must not be null; an empty array runs the procedure with none.
+                foreach (IDataParameter parameter in parameters)
+                {
+                    // Each item must be a SqlParameter not already added to another command.
+                    objcmd.Parameters.Add((SqlParameter)parameter);
+                }
+
+                SqlDataAdapter sda = new SqlDataAdapter(objcmd);
+                DataSet ds = new DataSet();
+                sda.Fill(ds, table_name);
+
+                return ds;
             }
-
-            SqlDataAdapter sda = new SqlDataAdapter(objcmd);
-            DataSet ds = new DataSet();
-            sda.Fill(ds, table_name);
-
-            objconn.Close();
-            return ds;
+            finally
+            {
+                objconn.Close();
+            }
         }
 
         // Non Query 실행
@@ -87,19 +107,24 @@ namespace database
         // 3. Insert, Delete, Update 구문을 실행하여 RowCount를 반환하는 함수      
         {
             objconn.Open();
-
-            SqlCommand objcmd = new SqlCommand(store_name, objconn);
-            objcmd.CommandType = CommandType.StoredProcedure;
-
-            foreach (IDataParameter parameter in parameters)
+            try
             {
-                objcmd.Parameters.Add((SqlParameter)parameter);
-            }
-            // Returns -1 when the procedure sets NOCOUNT ON.
-            int resultCount = objcmd.ExecuteNonQuery();
+                SqlCommand objcmd = new SqlCommand(store_name, objconn);
+                objcmd.CommandType = CommandType.StoredProcedure;
 
-            objconn.Close();
-            return resultCount;
+                foreach (IDataParameter parameter in parameters)
+                {
+                    objcmd.Parameters.Add((SqlParameter)parameter);
+                }
+                // Returns -1 when the procedure sets NOCOUNT ON.
+                int resultCount = objcmd.ExecuteNonQuery();
+
+                return resultCount;
+            }
+            finally
+            {
+                objconn.Close();
+            }
         }
     }
 }

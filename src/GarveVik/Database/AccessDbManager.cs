@@ -113,10 +113,10 @@ namespace GarveVik.Database
 
 			// Each table is first validated for its columns and then has its primary key applied.
 			// This order is needed because the key columns must exist before the constraint is
-			// added. Update always returns true.
+			// added. The first table that fails stops the rest and returns false.
 			if(dvTableList.Count > 0 ) {
 				for(int i=0; i<dvTableList.Count;i++) {
-					ValidateTable(dvTableList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldTableName].ToString(),ref errorMessage);
+					if(!ValidateTable(dvTableList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldTableName].ToString(),ref errorMessage)) return false;
 					AlterPrimaryKey(dvTableList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldTableName].ToString());
 				}	
 			}
@@ -160,7 +160,7 @@ namespace GarveVik.Database
 			else if(dataType == OleDbType.UnsignedInt) return OleDbTypeInteger;
 			else if(dataType == OleDbType.UnsignedSmallInt) return OleDbTypeSmallInt;
 			else if(dataType == OleDbType.UnsignedTinyInt) return OleDbTypeTinyInt;
-			else if(dataType == OleDbType.VarBinary) return OleDbTypeText;
+			else if(dataType == OleDbType.VarBinary) return OleDbTypeBinary;
 			else if(dataType == OleDbType.VarChar) return OleDbTypeVarChar;
 			else if(dataType == OleDbType.Variant) return OleDbTypeText;
 			else if(dataType == OleDbType.VarNumeric) return OleDbTypeDecimal;
@@ -264,7 +264,7 @@ namespace GarveVik.Database
 					
 						ocmd.CommandText = "ALTER TABLE [" 
 							+ tableName 
-							+ "] DROP " 
+							+ "] DROP COLUMN " 
 							+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString();
 
 						ocmd.ExecuteNonQuery();
@@ -278,7 +278,7 @@ namespace GarveVik.Database
 								+ "] ADD [" 
 								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString() 
 								+ "] " 
-								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString() 
+								+ ProcessDataType(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString(), dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessMaxLength(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessPrecision(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldPrecision].ToString()) 
 								+ " NULL " 
@@ -290,7 +290,7 @@ namespace GarveVik.Database
 								+ "] ADD [" 
 								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString() 
 								+ "] " 
-								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString() 
+								+ ProcessDataType(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString(), dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessMaxLength(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessPrecision(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldPrecision].ToString()) 
 								+ " NOT NULL " 
@@ -318,7 +318,7 @@ namespace GarveVik.Database
 									+ "] ALTER COLUMN [" 
 									+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString() 
 									+ "] " 
-									+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString() 
+									+ ProcessDataType(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString(), dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 									+ ProcessMaxLength(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 									+ ProcessPrecision(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldPrecision].ToString()) 
 									+ " NULL";
@@ -329,7 +329,7 @@ namespace GarveVik.Database
 									+ "] ALTER COLUMN [" 
 									+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString() 
 									+ "] " 
-									+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString() 
+									+ ProcessDataType(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString(), dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 									+ ProcessMaxLength(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 									+ ProcessPrecision(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldPrecision].ToString()) 
 									+ " NOT NULL";
@@ -352,7 +352,7 @@ namespace GarveVik.Database
 								+ "] ADD [" 
 								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString() 
 								+ "] " 
-								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString() 
+								+ ProcessDataType(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString(), dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessMaxLength(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessPrecision(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldPrecision].ToString()) 
 								+ " NULL " 
@@ -364,7 +364,7 @@ namespace GarveVik.Database
 								+ "] ADD [" 
 								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldColumnName].ToString() 
 								+ "] " 
-								+ dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString() 
+								+ ProcessDataType(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldDataType].ToString(), dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessMaxLength(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldMaxLength].ToString()) 
 								+ ProcessPrecision(dvColumnList[i][GarveVik.Shared.DataAccess.SchemaScript.FieldPrecision].ToString()) 
 								+ " NOT NULL " 
@@ -511,9 +511,8 @@ namespace GarveVik.Database
 				}
 				return true;
 			} catch(Exception e) {
-				// If the failure happens before the first DataTableBase is seen, dtBaseTable is
-				// null and building this title throws.
-				MessageBox.Show(e.Message +"\n" +e.StackTrace,"DatabaseValidator.BuildSchemaScript" + dtBaseTable.TableName,
+				// The title names the table being added, if the failure came after one was seen.
+				MessageBox.Show(e.Message +"\n" +e.StackTrace,"DatabaseValidator.BuildSchemaScript" + (dtBaseTable == null ? "" : dtBaseTable.TableName),
 					MessageBoxButtons.OK,MessageBoxIcon.Error); 
 				return false;
 			}
@@ -558,9 +557,9 @@ namespace GarveVik.Database
 					} else AlterColumn(tableName,cnn);
 				}
 			} catch(Exception e) {
-				// On failure this returns before Dispose and Close run, leaving the connection
-				// open. Update ignores the returned value.
 				errorMessage = ocmd.CommandText +"\n" +e.StackTrace;
+				ocmd.Dispose();
+				cnn.Close();
 				return false;
 			}
 			ocmd.Dispose();
@@ -616,10 +615,10 @@ namespace GarveVik.Database
 			
 			if(DefaultValue != null) {
 				if(DefaultValue.ToString() != "") {
-					// Bit columns always get DEFAULT (0), whatever value was supplied. Other
+					// Bit columns get DEFAULT (1) or DEFAULT (0) from the value supplied. Other
 					// values are inserted as they are, so text defaults must already carry their
 					// own quotes.
-					if(dataType == OleDbTypeBit) return " DEFAULT (0)";
+					if(dataType == OleDbTypeBit) return " DEFAULT (" + (Convert.ToBoolean(DefaultValue) ? "1" : "0") + ")";
 					else return " DEFAULT (" + DefaultValue.ToString() + ")";
 				} else return "";
 			} else return "";
@@ -688,8 +687,8 @@ namespace GarveVik.Database
 
 		/// <summary>
 		/// Runs the create script only after Create() has made a new file during this run. The
-		/// update script, if its file exists, runs every time. If both run, the returned result is
-		/// the update script's alone.
+		/// update script, if its file exists, runs every time. A failure of either script makes the
+		/// result false.
 		/// </summary>
 		protected bool ExecuteScript() {
 			bool executeSuccess = true;
@@ -706,15 +705,16 @@ namespace GarveVik.Database
 			if(File.Exists(FinalizeUpdateScript)) {
 				DataSet dsScript = new DataSet();
 				dsScript.ReadXml(FinalizeUpdateScript);
-				executeSuccess = PerformExecuteScript(dsScript,ScriptExecuteWhenEnum.UpdateDatabase);
+				executeSuccess = PerformExecuteScript(dsScript,ScriptExecuteWhenEnum.UpdateDatabase) && executeSuccess;
 			}		
 			return executeSuccess;
 		}
 
 		protected bool PerformExecuteScript(DataSet dsScript, ScriptExecuteWhenEnum when) {
+			OleDbConnection cnn = null;
 			try {
 				if(dsScript.Tables.Count > 0) { 
-					OleDbConnection cnn= new OleDbConnection(GetConnectionString());
+					cnn= new OleDbConnection(GetConnectionString());
 					cnn.Open();
 					OleDbCommand ocmd = new OleDbCommand() ;
 					ocmd.Connection = cnn;
@@ -747,12 +747,16 @@ namespace GarveVik.Database
 										continue;
 									}
 									
-									// Prefixes the third word of the statement with
-									// DataTableBase.TableNamePrefix. For example "INSERT INTO
-									// Orders ..." becomes "INSERT INTO " + prefix + "Orders ...".
+									// Prefixes the table name of the statement with
+									// DataTableBase.TableNamePrefix: the third word, or the second
+									// after UPDATE. For example "INSERT INTO Orders ..." becomes
+									// "INSERT INTO " + prefix + "Orders ...".
 									// Replace acts on every occurrence of that three-word run in
 									// the text, not only the first one.
-									text = text.Replace(wordsToCheck[0] + " "+ wordsToCheck[1] + " "+ wordsToCheck[2], wordsToCheck[0] + " "+ wordsToCheck[1] + " " +  DataTableBase.TableNamePrefix + wordsToCheck[2]);
+									if(wordsToCheck[0].ToUpper() == "UPDATE")
+										text = text.Replace(wordsToCheck[0] + " "+ wordsToCheck[1] + " "+ wordsToCheck[2], wordsToCheck[0] + " " +  DataTableBase.TableNamePrefix + wordsToCheck[1] + " "+ wordsToCheck[2]);
+									else
+										text = text.Replace(wordsToCheck[0] + " "+ wordsToCheck[1] + " "+ wordsToCheck[2], wordsToCheck[0] + " "+ wordsToCheck[1] + " " +  DataTableBase.TableNamePrefix + wordsToCheck[2]);
 									
 									ocmd.CommandText = text;
 									ocmd.CommandType = System.Data.CommandType.Text;
@@ -766,6 +770,7 @@ namespace GarveVik.Database
 				}
 				return true;
 			} catch {
+				if(cnn != null) cnn.Close();
 				return false;
 			}
 		}

@@ -74,16 +74,16 @@ namespace GarveVik.Database
 			dsSchemaScript.Tables.Add(table);
 
 			for(int i=0;i<assemblyFile.Length;i++)
-				ReflectDataTableFromAssembly(ref dsSchemaScript,assemblyFile[i]);
+				if(!ReflectDataTableFromAssembly(ref dsSchemaScript,assemblyFile[i]))
+					throw new Exception("Can not read the tables of " + assemblyFile[i]);
 
 			return dsSchemaScript;
 
 		}
 
 		/// <summary>
-		/// Returns false only when the file is missing. A type that fails to load or construct
-		/// shows a message box and still returns true. Tables added before the failure stay in the
-		/// dataset.
+		/// Returns false when the file is missing, or when a type fails to load or construct, which
+		/// also shows a message box. Tables added before the failure stay in the dataset.
 		/// </summary>
 		public bool ReflectDataTableFromAssembly(ref DataSet dsSchemaScript,string assemblyFile)
 		{
@@ -121,6 +121,7 @@ namespace GarveVik.Database
 			{
 				// typeName holds the last matched type, which shows where the loop stopped.
 				MessageBox.Show(exp.Message + "\n|"+ typeName+ "|" + exp.StackTrace,"Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				return false;
 			}
 			return true;
 		}

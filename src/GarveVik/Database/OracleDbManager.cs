@@ -265,7 +265,12 @@ namespace GarveVik.Database
 					OraCmdExec.CommandText="GRANT CONNECT TO "+userName+" WITH ADMIN OPTION";
 					OraCmdExec.ExecuteNonQuery();
 					
-					OraCmdExec.CommandText="GRANT DBA TO "+userName+" WITH ADMIN OPTION";
+					// The user gets the rights to create its own objects, and room for them in the
+					// new tablespace only.
+					OraCmdExec.CommandText="GRANT RESOURCE, CREATE VIEW TO "+userName;
+					OraCmdExec.ExecuteNonQuery();
+
+					OraCmdExec.CommandText="ALTER USER "+userName+" QUOTA UNLIMITED ON "+tableSpaceName;
 					OraCmdExec.ExecuteNonQuery();
 				
 					// close command object
@@ -290,6 +295,7 @@ namespace GarveVik.Database
 			}
 
 			// Returns true when the tablespace already exists and no DDL is run.
+			OraDbCn.Close();
 			return true;
 		}
 		public bool Create(string[] assemblyFile)
@@ -320,9 +326,8 @@ namespace GarveVik.Database
 			{
 				DataSet dsScript = new DataSet();
 				dsScript.ReadXml(FinalizeUpdateScript);
-				// This result replaces the create-script result, so a failed create script is
-				// hidden when the update script succeeds.
-				rValue = PerformExecuteScript(dsScript,ScriptExecuteWhenEnum.UpdateDatabase);
+				// A failed create script keeps the result false even when the update script succeeds.
+				rValue = PerformExecuteScript(dsScript,ScriptExecuteWhenEnum.UpdateDatabase) && rValue;
 			}
 			return rValue;
 		}
@@ -330,13 +335,14 @@ namespace GarveVik.Database
 		{
 			string sqlCommand=string.Empty;
 			string tmpStr = string.Empty;
+			OracleConnection OracleDbCnExec = null;
 			try
 			{
 				// An empty script DataSet counts as success, and no connection is opened.
 				if(dsScript.Tables.Count <= 0)
 					return true;
 
-				OracleConnection OracleDbCnExec = new OracleConnection(GetConnectionString());
+				OracleDbCnExec = new OracleConnection(GetConnectionString());
 				OracleDbCnExec.Open();
 				// create command object
 				OracleCommand OraCmdExec = new OracleCommand();
@@ -350,7 +356,7 @@ namespace GarveVik.Database
 						// run in table order and then in row order.
 						if(Convert.ToInt32(dsScript.Tables[i].Rows[j][DataTableScript.FieldDatabaseType])==Convert.ToInt32(DatabaseTypeEnum.OracleDatabase) || Convert.ToInt32(dsScript.Tables[i].Rows[j][DataTableScript.FieldDatabaseType])==Convert.ToInt32(DatabaseTypeEnum.AnyDatabase))
 							if(Convert.ToInt32(dsScript.Tables[i].Rows[j][DataTableScript.FieldExecuteWhen])== Convert.ToInt32(when) )
-							{  Regex c = new Regex("\\w*\\s\\w*\\s\\w*.\\w*\\s", RegexOptions.IgnoreCase);
+							{  Regex c = new Regex("\\w*\\s\\w*\\s\\w*\\.?\\w*\\s", RegexOptions.IgnoreCase);
 							   sqlCommand=dsScript.Tables[i].Rows[j][DataTableScript.FieldContent].ToString();
 							   Match m = c.Match(sqlCommand);
 							   if(m == null || m.Value==string.Empty)
@@ -406,6 +412,8 @@ namespace GarveVik.Database
 				// The first failing statement stops all remaining rows and makes the method return
 				// false. Statements that already ran are not rolled back.
 				Console.WriteLine(e1.Message+"\n"+sqlCommand);
+				if(OracleDbCnExec != null)
+					OracleDbCnExec.Close();
 				return false;
 			}			
 		}
@@ -451,7 +459,8 @@ namespace GarveVik.Database
 				}
 			}
 			// close reader object
-			oraReader.Close();
+			if(oraReader != null)
+				oraReader.Close();
 			oraCmdExec.Dispose();
 			oraDbCn.Close();
 			
@@ -464,15 +473,16 @@ namespace GarveVik.Database
 			// create table view from schema script
 			DataView dvTable = new DataView();
 			// Each table is first created, or altered column by column, and only then gets its
-			// primary key. AlterPrimaryKey needs the columns to exist already. Errors in the
-			// errorMessage that ValidateTable reports are ignored, and Update always returns true.
+			// primary key. AlterPrimaryKey needs the columns to exist already. The first table that
+			// ValidateTable fails on stops the rest and returns false.
 			dvTable.Table = schemaScript.Tables[SchemaScript.TableTable];
  
 			// loop each row in table view
 			for(int i=0; i < dvTable.Count; i++)
 			{
 				// validate table
-				this.ValidateTable(dvTable[i][SchemaScript.FieldTableName].ToString(),ref errorMessage);
+				if(!this.ValidateTable(dvTable[i][SchemaScript.FieldTableName].ToString(),ref errorMessage))
+					return false;
 				this.AlterPrimaryKey(dvTable[i][SchemaScript.FieldTableName].ToString());
 			}
 			return true;
@@ -701,7 +711,7 @@ namespace GarveVik.Database
 					{
 						// drop the column first
 						oraCmdExec.CommandText = "ALTER TABLE "+this.userName+"."+tableName+""
-							+" DROP "+ dvTableColumn[i][SchemaScript.FieldColumnName].ToString();
+							+" DROP COLUMN "+ dvTableColumn[i][SchemaScript.FieldColumnName].ToString();
 						oraCmdExec.ExecuteNonQuery();
 
 						try
@@ -728,7 +738,7 @@ namespace GarveVik.Database
 							}
 							oraCmdExec.ExecuteNonQuery();
 						}
-						catch(OleDbException e1)
+						catch(OracleException e1)
 						{
 							MessageBox.Show(oraCmdExec.CommandText+"\n"+e1.StackTrace,"DatabaseValidator.AlterColumn",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						}
@@ -776,7 +786,7 @@ namespace GarveVik.Database
 								oraCmdExec.ExecuteNonQuery();
 							}		
 						}
-						catch(OleDbException e1)
+						catch(OracleException e1)
 						{
 							MessageBox.Show(oraCmdExec.CommandText+"\n"+e1.StackTrace,"DatabaseValidator.AlterColumn",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						}
@@ -809,11 +819,12 @@ namespace GarveVik.Database
 						}
 						oraCmdExec.ExecuteNonQuery();
 					}
-					catch(OleDbException e1)
+					catch(OracleException e1)
 					{
 						MessageBox.Show(oraCmdExec.CommandText+"\n"+e1.StackTrace,"DatabaseValidator.AlterColumn",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					}
 				}
+				oraReader.Close();
 			}
 			oraCmdExec.Dispose();
 			oraDbCn.Close();
@@ -896,6 +907,7 @@ namespace GarveVik.Database
 								MessageBox.Show(oraCmdExec.CommandText+"\n"+e1.StackTrace,"DatabaseValidator.AlterPrimaryKey",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						}
 					}
+					oraReader.Close();
 				}
 			}
 			catch(Exception ex)
@@ -1079,10 +1091,11 @@ namespace GarveVik.Database
 			// The table is qualified with tableSpaceName rather than userName, unlike the other
 			// DDL in this class.
 			string sqlDropTable = "DROP TABLE "+tableSpaceName+"."+tableName;
+			OracleConnection oraDbCn = null;
 
 			try
 			{
-				OracleConnection oraDbCn = new OracleConnection(GetConnectionString());
+				oraDbCn = new OracleConnection(GetConnectionString());
 				OracleCommand oraCmdExec=new OracleCommand(sqlDropTable,oraDbCn);
 				oraDbCn.Open();
 				oraCmdExec.ExecuteNonQuery();
@@ -1092,6 +1105,8 @@ namespace GarveVik.Database
 			catch(Exception xcp)
 			{
 				MessageBox.Show(sqlDropTable + "\n"+xcp.StackTrace,"OracleDbManager.DropTable",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				if(oraDbCn != null)
+					oraDbCn.Close();
 				return false;
 			}
 			return true;
@@ -1103,10 +1118,11 @@ namespace GarveVik.Database
 			// This select only probes whether the column exists. Any failure, including a missing
 			// table, is treated as "nothing to drop" and returns true.
 			string sqlCheckColumn = "select "+fieldName+" from "+tableName;
+			OracleConnection oraDbCn = null;
 
 			try
 			{
-				OracleConnection oraDbCn = new OracleConnection(dbConnectionInfo.ConnectionString);
+				oraDbCn = new OracleConnection(dbConnectionInfo.ConnectionString);
 				OracleCommand oraCmdExec=new OracleCommand(sqlCheckColumn,oraDbCn);
 				oraDbCn.Open();
 				oraCmdExec.ExecuteNonQuery();
@@ -1115,11 +1131,13 @@ namespace GarveVik.Database
 			}
 			catch
 			{
+				if(oraDbCn != null)
+					oraDbCn.Close();
 				return true;
 			}
 			try
 			{
-				OracleConnection oraDbCn = new OracleConnection(dbConnectionInfo.ConnectionString);
+				oraDbCn = new OracleConnection(dbConnectionInfo.ConnectionString);
 				OracleCommand oraCmdExec=new OracleCommand(sqlDropColumn,oraDbCn);
 				oraDbCn.Open();
 				oraCmdExec.ExecuteNonQuery();
@@ -1129,6 +1147,7 @@ namespace GarveVik.Database
 			catch(Exception xcp)
 			{
 				MessageBox.Show(sqlDropColumn + "\n"+xcp.StackTrace,"OracleDbManager.DropColumn",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				oraDbCn.Close();
 				return false;
 			}
 			return true;

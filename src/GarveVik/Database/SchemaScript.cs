@@ -414,10 +414,8 @@ namespace GarveVik.Database
 
 			//Define Columns in Relation Table
 			tableRelation.Columns.Add(fieldRelationName, Type.GetType("System.String"));
-			// Relation has no ParentTableName or ChildTableName columns even though those field
-			// names are defined; code writing those fields here would fail.
-			tableRelation.Columns.Add(fieldParentColumnName, Type.GetType("System.String"));
-			tableRelation.Columns.Add(fieldChildColumnName, Type.GetType("System.String"));
+			tableRelation.Columns.Add(fieldParentTableName, Type.GetType("System.String"));
+			tableRelation.Columns.Add(fieldChildTableName, Type.GetType("System.String"));
 
 			//Define constraints in Relation table
 			tableRelation.Constraints.Add(

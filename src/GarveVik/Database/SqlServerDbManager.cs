@@ -108,7 +108,7 @@ namespace GarveVik.Database
 			cn.ConnectionString = GetSqlServerMasterConnectionString();
 			cn.Open();
 
-			if (catalog == "") return false;
+			if (catalog == "") { cn.Close(); return false; }
 
 			try
 			{
@@ -125,6 +125,7 @@ namespace GarveVik.Database
 			catch ( Exception ex )
 			{
 				MessageBox.Show( ex.Message + "\n" + ex.StackTrace ,"Backup Database ",MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				cn.Close();
 				return false;
 			}
 
@@ -169,6 +170,7 @@ namespace GarveVik.Database
 					}
 				}
 			}			
+			cn.Close();
 			return true;
 		}
 
@@ -186,6 +188,7 @@ namespace GarveVik.Database
 		public bool Restore()	
 		{
 			string sql, mdfFilePath = "", backupFileName = "";
+			OleDbConnection myConnection = null;
 			try
 			{
 				//get backup file name
@@ -195,7 +198,7 @@ namespace GarveVik.Database
 				
 				//get master primary file name 
 				sql = "Select filename From sysdatabases Where Name='master'";
-				OleDbConnection myConnection = new OleDbConnection( GetSqlServerMasterConnectionString() );
+				myConnection = new OleDbConnection( GetSqlServerMasterConnectionString() );
 				OleDbCommand myCommand = new OleDbCommand(sql, myConnection);
 				
 				myConnection.Open();
@@ -239,6 +242,7 @@ namespace GarveVik.Database
 			catch (Exception e)
 			{
 				MessageBox.Show( e.Message + "\n" + e.StackTrace ,"Restore Database ",MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				if (myConnection != null) myConnection.Close();
 				return false;
 			}
 		}
@@ -286,7 +290,7 @@ namespace GarveVik.Database
 				}
 			}
 			
-			dr.Close();
+			if (dr != null) dr.Close();
 			cmd.Dispose();
 			cn.Close();
 			return true;
@@ -294,8 +298,8 @@ namespace GarveVik.Database
 
 		/// <summary>
 		/// Each table gets its columns fixed first and its primary key second, because the key
-		/// needs its columns to exist. Per-table errors are not returned, so this always returns
-		/// true.
+		/// needs its columns to exist. The first table that fails stops the rest and returns
+		/// false.
 		/// </summary>
 		public bool Update()
 		{
@@ -308,7 +312,7 @@ namespace GarveVik.Database
 			{
 				for (int idx = 0; idx < dvTable.Count; idx ++)
 				{				
-					ValidateTable(dvTable[idx][SchemaScript.FieldTableName].ToString(), ref errorMessage);
+					if (!ValidateTable(dvTable[idx][SchemaScript.FieldTableName].ToString(), ref errorMessage)) return false;
 					AlterPrimaryKey(dvTable[idx][SchemaScript.FieldTableName].ToString());
 				}
 			}
@@ -443,7 +447,7 @@ namespace GarveVik.Database
 					if(overwriteExistingColumn == true)
 					{
 						// Dropping and re-adding the column discards all data stored in it.
-						cmd.CommandText = "ALTER TABLE [" + tableName +  "] DROP " + dv[i][SchemaScript.FieldColumnName].ToString();
+						cmd.CommandText = "ALTER TABLE [" + tableName +  "] DROP COLUMN " + dv[i][SchemaScript.FieldColumnName].ToString();
 						cmd.ExecuteNonQuery();
 					
 						try
@@ -456,9 +460,8 @@ namespace GarveVik.Database
 							{
 								cmd.CommandText = "ALTER TABLE [" + tableName + "] ADD [" + dv[i][SchemaScript.FieldColumnName].ToString() + "] " + dv[i][SchemaScript.FieldDataType].ToString() + ProcessMaxLength(dv[i][SchemaScript.FieldMaxLength].ToString()) + ProcessPrecision(dv[i][SchemaScript.FieldPrecision].ToString())+ " NOT NULL " + ProcessDefaultValue(dv[i][SchemaScript.FieldDataType].ToString(),dv[i][SchemaScript.FieldDefaultValue].ToString());
 							}
-							// The replacement runs over the whole command text, so "Binary"
-							// becomes "image" wherever it appears.
-							cmd.CommandText = cmd.CommandText.Replace("Binary","image");
+							// Only the type after the column name becomes "image".
+							cmd.CommandText = cmd.CommandText.Replace("] " + OleDbTypeBinary,"] image");
 							cmd.ExecuteNonQuery();
 						}
 						catch (OleDbException ex)
@@ -485,7 +488,7 @@ namespace GarveVik.Database
 								{
 									cmd.CommandText = "ALTER TABLE [" + tableName + "] ALTER COLUMN [" + dv[i][SchemaScript.FieldColumnName].ToString() + "] " + dv[i][SchemaScript.FieldDataType].ToString() + ProcessMaxLength(dv[i][SchemaScript.FieldMaxLength].ToString()) +ProcessPrecision(dv[i][SchemaScript.FieldPrecision].ToString()) + " NOT NULL";
 								}
-								cmd.CommandText = cmd.CommandText.Replace("Binary","image");
+								cmd.CommandText = cmd.CommandText.Replace("] " + OleDbTypeBinary,"] image");
 								cmd.ExecuteNonQuery();
 							}
 						
@@ -507,7 +510,7 @@ namespace GarveVik.Database
 						{
 							cmd.CommandText = "ALTER TABLE [" + tableName + "] ADD [" + dv[i][SchemaScript.FieldColumnName].ToString() + "] " + dv[i][SchemaScript.FieldDataType].ToString() + ProcessMaxLength(dv[i][SchemaScript.FieldMaxLength].ToString()) +ProcessPrecision(dv[i][SchemaScript.FieldPrecision].ToString()) + " NOT NULL " + ProcessDefaultValue(dv[i][SchemaScript.FieldDataType].ToString(),dv[i][SchemaScript.FieldDefaultValue].ToString());
 						}
-						cmd.CommandText = cmd.CommandText.Replace("Binary","image");
+						cmd.CommandText = cmd.CommandText.Replace("] " + OleDbTypeBinary,"] image");
 						cmd.ExecuteNonQuery();
 					}
 					catch (OleDbException ex)
@@ -620,7 +623,7 @@ namespace GarveVik.Database
 						+ ProcessDefaultValue(dv[idx][SchemaScript.FieldDataType].ToString(), dv[idx][SchemaScript.FieldDefaultValue].ToString()) + ",";
 				}
 			}
-			createTable = createTable.Replace("Binary","image");
+			createTable = createTable.Replace("] " + OleDbTypeBinary,"] image");
 			//to remove the lastcomma
 			createTable = createTable.Substring(0, createTable.Length - 1);
 
@@ -664,8 +667,8 @@ namespace GarveVik.Database
 		
 		/// <summary>
 		/// The create script runs at most once, and only after Create() made a new database. The
-		/// update script runs on every call if its file exists. The result of the update script
-		/// overwrites the result of the create script.
+		/// update script runs on every call if its file exists. A failure of either script makes
+		/// the result false.
 		/// </summary>
 		protected bool ExecuteScript()
 		{
@@ -689,7 +692,7 @@ namespace GarveVik.Database
 			{
 				DataSet ds1 = new DataSet();
 				ReadScriptXml(ds1, FinalizeUpdateScript);
-				success = PerformExecuteScript(	ds1, ScriptExecuteWhenEnum.UpdateDatabase);				
+				success = PerformExecuteScript(	ds1, ScriptExecuteWhenEnum.UpdateDatabase) && success;				
 			}
 			return success;
 		}
@@ -709,11 +712,12 @@ namespace GarveVik.Database
 
 		protected bool PerformExecuteScript(DataSet dsScript, ScriptExecuteWhenEnum when)
 		{
+			OleDbConnection cnn = null;
 			try
 			{
 				if (dsScript.Tables.Count > 0)
 				{
-					OleDbConnection cnn  = new OleDbConnection(GetConnectionString());
+					cnn  = new OleDbConnection(GetConnectionString());
 					cnn.Open();
  
 					OleDbCommand cmd = new OleDbCommand();
@@ -729,7 +733,8 @@ namespace GarveVik.Database
 								if (Convert.ToInt32(dsScript.Tables[idx1].Rows[idx2][DataTableScript.FieldExecuteWhen]) == Convert.ToInt32(when))
 								{
 									// Takes the first three whitespace-separated words of the
-									// script, and the third gets the table name prefix. For
+									// script, and the table name among them gets the table name
+									// prefix: the third word, or the second after UPDATE. For
 									// example, with prefix "tf_", "CREATE TABLE Orders (Id int)"
 									// runs as "CREATE TABLE tf_Orders (Id int)".
 									Regex rx = new Regex(@"\w*\s\w*\s\w*\s" ,RegexOptions.IgnoreCase);
@@ -751,6 +756,8 @@ namespace GarveVik.Database
 									string sourceText = content;
 									string oldText = values[0] + " " + values[1] + " " + values[2];
 									string newText = values[0] + " " + values[1] + " " + DataTableBase.TableNamePrefix + values[2];
+									if (values[0].ToUpper() == "UPDATE")
+										newText = values[0] + " " + DataTableBase.TableNamePrefix + values[1] + " " + values[2];
 
 									// Replace rewrites every occurrence of those three words in
 									// the script, not only the first one.
@@ -763,11 +770,14 @@ namespace GarveVik.Database
 							}
 						}
 					}
+					cmd.Dispose();
+					cnn.Close();
 				}
 				return true;
 			}
 			catch
 			{
+				if (cnn != null) cnn.Close();
 				return false;
 			}			
 		}
@@ -797,15 +807,15 @@ namespace GarveVik.Database
 		}
 
 		/// <summary>
-		/// A Bit column with any non-empty default always gets DEFAULT (0). Other defaults are
-		/// inserted as written, so string defaults must carry their own quotes.
+		/// A Bit column's default is written as 1 or 0. Other defaults are inserted as written, so
+		/// string defaults must carry their own quotes.
 		/// </summary>
 		protected string ProcessDefaultValue(string dataType, object DefaultValue)
 		{
 			if (DefaultValue != null)
 				if (DefaultValue.ToString() != "" )
 					if (dataType == OleDbTypeBit)
-						return " DEFAULT (0)";
+						return " DEFAULT (" + (Convert.ToBoolean(DefaultValue) ? "1" : "0") + ")";
 					else
 						return " DEFAULT ("+ DefaultValue.ToString() + ")";
 				else
@@ -934,7 +944,7 @@ namespace GarveVik.Database
 			else if (dataType == OleDbType.UnsignedTinyInt)
 				return OleDbTypeTinyInt;		
 			else if (dataType == OleDbType.VarBinary)
-				return OleDbTypeText;		
+				return OleDbTypeBinary;		
 			else if (dataType == OleDbType.VarChar)
 				return OleDbTypeVarChar;		
 			else if (dataType == OleDbType.Variant)
@@ -988,6 +998,8 @@ namespace GarveVik.Database
 			catch (Exception ex)
 			{
 				errorMessage = cmd.CommandText + "\n" + ex.StackTrace;
+				cmd.Dispose();
+				cnn.Close();
 				return false;
 			}
 			cmd.Dispose();
@@ -998,9 +1010,10 @@ namespace GarveVik.Database
 		public bool DropTable(string tableName)
 		{	
 			string query = "DROP TABLE [" + tableName + "]";
+			OleDbConnection myConnection = null;
 			try
 			{				
-				OleDbConnection myConnection = new OleDbConnection( GetConnectionString() );
+				myConnection = new OleDbConnection( GetConnectionString() );
 				OleDbCommand myCommand = new OleDbCommand(query, myConnection);
 				myConnection.Open();
 				myCommand.ExecuteNonQuery();
@@ -1010,6 +1023,7 @@ namespace GarveVik.Database
 			catch (Exception ex)
 			{
 				MessageBox.Show(query + "\n" + ex.StackTrace, "SqlServerDbManager.DropTable", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				if (myConnection != null) myConnection.Close();
 				return false;
 			}
 			return true;
@@ -1021,9 +1035,10 @@ namespace GarveVik.Database
 		public bool DropColumn( string tableName, string fieldName, DbConnectionInfo dbConnectionInfo)
 		{
 			string query = "Alter Table [" + tableName + "] Drop Column " + fieldName;
+			OleDbConnection myConnection = null;
 			try
 			{
-				OleDbConnection myConnection = new OleDbConnection( dbConnectionInfo.ConnectionString );
+				myConnection = new OleDbConnection( dbConnectionInfo.ConnectionString );
 				OleDbCommand myCommand = new OleDbCommand(query, myConnection);
 				myConnection.Open();
 				myCommand.ExecuteNonQuery();
@@ -1033,6 +1048,7 @@ namespace GarveVik.Database
 			catch (Exception ex)
 			{
 				MessageBox.Show(query + "\n" + ex.StackTrace, "SqlServerDbManager.DropColumn", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				if (myConnection != null) myConnection.Close();
 				return false;
 			}
 			return true;

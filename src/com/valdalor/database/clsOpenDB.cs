@@ -92,9 +92,15 @@ namespace com.valdalor.database
 			// the same type overwrites the previous file in TmpPath.
 			string strTmpFile="\\LoadFile."+((DataTable)dt).Rows[0][TypeField].ToString();
 			fs=File.Open(mstrTmpPath+strTmpFile,FileMode.Create);
-			byte[] buf=(byte[])dt.Rows[0][FileField];
-			fs.Write(buf,0,buf.Length);
-			fs.Close();
+			try
+			{
+				byte[] buf=(byte[])dt.Rows[0][FileField];
+				fs.Write(buf,0,buf.Length);
+			}
+			finally
+			{
+				fs.Close();
+			}
 			fs=null;
 			return mstrTmpPath+strTmpFile;
 		}
@@ -188,9 +194,12 @@ namespace com.valdalor.database
 			}
 			catch(System.Exception exp)
 			{
-				Console.WriteLine(exp.Message);
+				throw new Exception(exp.Message);
 			}
-			mscnDB.Close();
+			finally
+			{
+				mscnDB.Close();
+			}
 		}
 
 		/// <summary>

@@ -211,9 +211,12 @@ namespace com.valdalor.database
 			}
 			catch(System.Exception exp)
 			{
-				Console.WriteLine(exp.Message);
+				throw new Exception(exp.Message);
 			}
-			mcntOracle.Close();
+			finally
+			{
+				mcntOracle.Close();
+			}
 			return mysqlTable;
 		}
 
@@ -231,9 +234,12 @@ namespace com.valdalor.database
 			}
 			catch(System.Exception exp)
 			{
-				Console.WriteLine(exp.Message);
+				throw new Exception(exp.Message);
 			}
-			mcntOracle.Close();
+			finally
+			{
+				mcntOracle.Close();
+			}
 		}
 
 		private void ExcuteByCommand(OracleCommand mysqlCommand)
@@ -247,9 +253,12 @@ namespace com.valdalor.database
 			}
 			catch(System.Exception exp)
 			{
-				Console.WriteLine(exp.Message);
+				throw new Exception(exp.Message);
 			}
-			mcntOracle.Close();
+			finally
+			{
+				mcntOracle.Close();
+			}
 		}
 
 		/// <summary>
