@@ -506,26 +506,26 @@ namespace database
 				set { _size = value; }
 
 			}
-			public SP_Parameter(string p1, SqlDbType p2)
+			public SP_Parameter(string name, SqlDbType dbType)
 			{
-				_name = p1;
-				_dbType = p2;
+				_name = name;
+				_dbType = dbType;
 				_size = 0;
 			}
 
-			public SP_Parameter(object p0, string p1, SqlDbType p2)
+			public SP_Parameter(object value, string name, SqlDbType dbType)
 			{
-				_value = p0;
-				_name = p1;
-				_dbType = p2;
+				_value = value;
+				_name = name;
+				_dbType = dbType;
 				_size = 0;
 			}
-			public SP_Parameter(object p0, string p1, SqlDbType p2, int p3)
+			public SP_Parameter(object value, string name, SqlDbType dbType, int size)
 			{
-				_value = p0;
-				_name = p1;
-				_dbType = p2;
-				_size = p3;
+				_value = value;
+				_name = name;
+				_dbType = dbType;
+				_size = size;
 			}
 		}
         /// <summary>
