@@ -949,7 +949,7 @@ namespace database
 				for (int i=0;i<dt.Rows.Count;i++)
 				{
                     string str = dt.Rows[i]["code"].ToString();
-                    if (Convert.ToInt32(i) != int.Parse(str))
+                    if (i != int.Parse(str))
 					{
 						newsid=int.Parse(dt.Rows[i]["code"].ToString())-1;
 						break;

@@ -68,7 +68,7 @@ namespace GarveVik.Database
 
 		public SchemaScript SchemaScript
 		{
-			get{ return (SchemaScript)schemaScript;}
+			get{ return schemaScript;}
 			set{ schemaScript = value;}
 		}
 

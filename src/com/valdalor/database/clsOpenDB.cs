@@ -90,7 +90,7 @@ namespace com.valdalor.database
 			FileStream fs;
 			// The file is named LoadFile with the row's type value as extension, so each call with
 			// the same type overwrites the previous file in TmpPath.
-			string strTmpFile="\\LoadFile."+((DataTable)dt).Rows[0][TypeField].ToString();
+			string strTmpFile="\\LoadFile."+dt.Rows[0][TypeField].ToString();
 			fs=File.Open(mstrTmpPath+strTmpFile,FileMode.Create);
 			try
 			{
