@@ -585,18 +585,14 @@ namespace database
 		{
 			//获取本地IP方法
 
-			string        IPAddr=null; 
-
 			//取得本机名
-			IPAddr=Dns.GetHostName(); 
+			string hostName=Dns.GetHostName(); 
 
 			//解析地址信息;
 			string s ="";
 			try
 			{
-				System.Text.ASCIIEncoding   ASCII=new System.Text.ASCIIEncoding();
-
-				IPHostEntry   hostentity1=Dns.Resolve(IPAddr);
+				IPHostEntry   hostentity1=Dns.Resolve(hostName);
 				
                 foreach(IPAddress ipaddress in hostentity1.AddressList)
 				{       
@@ -607,9 +603,8 @@ namespace database
 				} 
 				s=s.Substring(0,s.Length-1);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string msg = ex.ToString();
 				s = "";
 			}
 			return s;
@@ -673,11 +668,9 @@ namespace database
 			dboper MyDb = new dboper();
             // 读取用户名下的姓名
             string getstr = "select name from clerk where code='" + SqlEscape(code) + "'";
-            DataTable dtread = new DataTable();
-            dtread = MyDb.SelectDataBase(getstr, 1);
+            DataTable dtread = MyDb.SelectDataBase(getstr, 1);
 			string setstr="select code from jcxx_object where Type_code='000' and code='"+SqlEscape(code)+"'";
-			DataTable dtjcxx=new DataTable();
-            dtjcxx = MyDb.SelectDataBase(setstr, 0);
+			DataTable dtjcxx = MyDb.SelectDataBase(setstr, 0);
 			if (dtjcxx.Rows.Count>0)
 			{
 				setstr="update jcxx_object set ip='"+ GetIPAddresses() +"',iscz=1 where Type_code='000' and code='"+SqlEscape(code)+"'";
@@ -698,8 +691,7 @@ namespace database
 		{
 			dboper MyDb = new dboper();
             string getstr = "select descp,ip,M_phone,E_MAIL,phone,fax,iscz,Login_time,Logout_time from jcxx_object where code='" + SqlEscape(code) + "' and Type_code='000'";
-            DataTable dt = new DataTable();
-            dt = MyDb.SelectDataBase(getstr, 0);
+            DataTable dt = MyDb.SelectDataBase(getstr, 0);
 			return(dt);
 		}
 		/// <summary>
@@ -713,13 +705,11 @@ namespace database
 			dboper MyDb = new dboper();
 			pass=EncryptPassword(pass,"SHA1");
 			string setstr="select * from clerk where code='" + SqlEscape(code)+ "' AND del=0";
-			DataTable dt=new DataTable();
-			dt=MyDb.SelectDataBase(setstr,1);
+			DataTable dt=MyDb.SelectDataBase(setstr,1);
 			if (dt.Rows.Count>0)
 			{
 				setstr="select * from clerk where code='"+SqlEscape(code)+"' and password='"+SqlEscape(pass)+"'";
-				DataTable dt2=new DataTable();
-				dt2=MyDb.SelectDataBase(setstr,1);
+				DataTable dt2=MyDb.SelectDataBase(setstr,1);
 				if (dt2.Rows.Count>0)
 				{
 					if (this.setobjstatic(code)>0)
@@ -753,8 +743,7 @@ namespace database
             dboper MyDb = new dboper();
             int changeflag = 0;
             string getstr = "select ip from jcxx_object where code='" + SqlEscape(clerk) + "'";
-            DataTable dt = new DataTable();
-            dt = MyDb.SelectDataBase(getstr, 0);
+            DataTable dt = MyDb.SelectDataBase(getstr, 0);
             if (dt.Rows.Count > 0)
             {
                 if (dt.Rows[0][0].ToString().Trim() != ip.ToString().Trim())
@@ -788,8 +777,7 @@ namespace database
             MyDb.xxpt_con = xxpt_con;
             MyDb.web_con = web_con;
 			string setstr="select ip from server_ip";
-			DataTable dt=new DataTable();
-			dt=MyDb.SelectDataBase(setstr, 0);
+			DataTable dt=MyDb.SelectDataBase(setstr, 0);
 			if (dt.Rows.Count>0)
 			{
 				return dt.Rows[0][0].ToString();
@@ -893,7 +881,6 @@ namespace database
 					{
 						if (d.IndexOf(hyidbegin) >= 0)
 						{							
-							int a;
 							conttxt = d.Substring(d.IndexOf(hyidbegin) + 5, d.Length - d.IndexOf(hyidbegin) - 5);
 							conttxt = conttxt.Replace("\"", "");
 							conttxt = conttxt.Replace("'", "");
@@ -904,7 +891,6 @@ namespace database
 							{
 								if (d2.IndexOf(database) >= 0)
 								{	
-									a = d.IndexOf(database) + 9;							
 									dbName = d2.Substring(d2.IndexOf(database) + 9, d2.Length - d2.IndexOf(database) - 9);
 									dbName = dbName.TrimEnd().TrimStart();
 									break;

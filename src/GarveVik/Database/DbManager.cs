@@ -92,9 +92,6 @@ namespace GarveVik.Database
 
 			Assembly	assembly = Assembly.LoadFile(assemblyFile);
 			Type[]		types	= assembly. GetTypes();
-			object[]	arg={"test"};
-			object		x;
-
 			string		typeName = string.Empty;
 
 			try
@@ -111,9 +108,7 @@ namespace GarveVik.Database
 						typeName = types[i].Name;
 						// Uses the parameterless constructor, so a matching type without one
 						// throws. Adding a table whose name is already in the dataset also throws.
-						x = Activator.CreateInstance(types[i]);
-						DataTableBase	tt = (DataTableBase)x;
-						dsSchemaScript.Tables.Add(tt);
+						dsSchemaScript.Tables.Add((DataTableBase)Activator.CreateInstance(types[i]));
 					}
 				}
 			}

@@ -101,7 +101,6 @@ namespace com.valdalor.database
 			{
 				fs.Close();
 			}
-			fs=null;
 			return mstrTmpPath+strTmpFile;
 		}
 
@@ -152,9 +151,8 @@ namespace com.valdalor.database
 		private void FillNodes(TreeNode nodParent,DataTable datTree,string NodeID,
 				string NodeCode,string NodeName,string ParentNode,string IconField)
 		{
-			TreeNode nodTmp;;
-			DataView datLocalView=new DataView();
-			datLocalView=datTree.DefaultView;
+			TreeNode nodTmp;
+			DataView datLocalView=datTree.DefaultView;
 			//对应某结点的某一个子结点
 			NodeTag nodTag=(NodeTag)nodParent.Tag;
 			// The filter joins the parent id as a number, so the parent column must compare

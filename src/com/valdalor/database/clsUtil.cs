@@ -63,9 +63,8 @@ namespace com.valdalor.database
 		private void FillNodes(TreeNode nodParent,DataTable datTree,string NodeID,
 			string NodeCode,string NodeName,string ParentNode,string IconField)
 		{
-			TreeNode nodTmp;;
-			DataView datLocalView=new DataView();
-			datLocalView=datTree.DefaultView;
+			TreeNode nodTmp;
+			DataView datLocalView=datTree.DefaultView;
 			//对应某结点的某一个子结点
 			datLocalView.RowFilter=ParentNode+"="+nodParent.Tag;
 			for(int i=0;i<datLocalView.Count;i++)
