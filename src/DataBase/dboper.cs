@@ -173,8 +173,7 @@ namespace database
 			try
 			{
 				SqlCommand simpleCommand= new SqlCommand(tempStrSQL, myConnection);
-				int tmpint=simpleCommand.ExecuteNonQuery();
-				return(tmpint);
+				return(simpleCommand.ExecuteNonQuery());
 			}
 			finally
 			{

@@ -25,8 +25,7 @@ namespace DataBase.Common
         public string ShowMsg()
         {
             // Always returns this same text, whatever MsgName holds.
-            string tempStr="测试提示信息!";
-            return tempStr;
+            return "测试提示信息!";
         }
     }
 }
