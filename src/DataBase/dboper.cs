@@ -88,11 +88,11 @@ namespace database
                     {
                         if (d.IndexOf(newsidbegin) >= 0)
                         {
-                            connectionString = d.Substring(d.IndexOf(newsidbegin) + 7, d.Length - d.IndexOf(newsidbegin) - 7).Replace("\"", "").Replace("'", "").TrimEnd().TrimStart();
+                            connectionString = d.Substring(d.IndexOf(newsidbegin) + newsidbegin.Length, d.Length - d.IndexOf(newsidbegin) - newsidbegin.Length).Replace("\"", "").Replace("'", "").TrimEnd().TrimStart();
                         }
                         if (d.IndexOf(hyidbegin) >= 0)
                         {
-                            connectionString_web = d.Substring(d.IndexOf(hyidbegin) + 5, d.Length - d.IndexOf(hyidbegin) - 5).Replace("\"", "").Replace("'", "").TrimEnd().TrimStart();
+                            connectionString_web = d.Substring(d.IndexOf(hyidbegin) + hyidbegin.Length, d.Length - d.IndexOf(hyidbegin) - hyidbegin.Length).Replace("\"", "").Replace("'", "").TrimEnd().TrimStart();
                         }
                     }
                 }
@@ -880,7 +880,7 @@ namespace database
 					{
 						if (d.IndexOf(hyidbegin) >= 0)
 						{							
-							conttxt = d.Substring(d.IndexOf(hyidbegin) + 5, d.Length - d.IndexOf(hyidbegin) - 5);
+							conttxt = d.Substring(d.IndexOf(hyidbegin) + hyidbegin.Length, d.Length - d.IndexOf(hyidbegin) - hyidbegin.Length);
 							conttxt = conttxt.Replace("\"", "");
 							conttxt = conttxt.Replace("'", "");
 							conttxt = conttxt.TrimEnd().TrimStart();
@@ -890,7 +890,7 @@ namespace database
 							{
 								if (d2.IndexOf(database) >= 0)
 								{	
-									dbName = d2.Substring(d2.IndexOf(database) + 9, d2.Length - d2.IndexOf(database) - 9);
+									dbName = d2.Substring(d2.IndexOf(database) + database.Length, d2.Length - d2.IndexOf(database) - database.Length);
 									dbName = dbName.TrimEnd().TrimStart();
 									break;
 								}
