@@ -15,7 +15,7 @@ namespace GarveVik.Database
 		bool Backup();
 		bool Create();
 		/// <summary>
-		/// Overload taking assembly files, from which the schema is presumably read.
+		/// Overload taking assembly files, from which the schema is read.
 		/// </summary>
 		bool Create(string[] assemblyFile);
 		bool Restore();

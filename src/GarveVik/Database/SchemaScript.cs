@@ -328,7 +328,7 @@ namespace GarveVik.Database
 		#endregion PublicMember
 
 		/// <summary>
-		/// Builds the nine-less-one tables of the schema description with their columns and keys;
+		/// Builds the eight tables of the schema description with their columns and keys;
 		/// runs once from the constructor, so every instance starts with the same empty structure.
 		/// </summary>
 		private void BuildDataTable()
